@@ -97,6 +97,17 @@ public class ModTests
         var centipede = new CentipedeAI();
         centipede.Start();
         Assert.Equal("snarefleaclose", centipede.fallShriek.name);
+        var startOfRound = new StartOfRound();
+        startOfRound.Start();
+        Assert.Equal("coilheadclose", startOfRound.shipIntroSpeechSFX.name);
+        var sandWorm = new SandWormAI();
+        sandWorm.Start();
+        Assert.Equal("wormdeath", sandWorm.emergeFromGroundSFX.name);
+        var crawler = new CrawlerAI();
+        crawler.Start();
+        Assert.Equal(new[] { "thumperclose" }, Names(crawler.longRoarSFX));
+        // elmo, loaded after dora, replaces it.
+        Assert.Equal(new[] { "elmo" }, Names(girl.appearStaringSFX));
     }
 
     [Fact]
@@ -131,11 +142,14 @@ public class ModTests
     {
         Load("snarefleaclose", "nutcrackerkick", "nutcrackerdance");
         var centipede = new CentipedeAI { fallShriek = GameClip };
+        var nutcracker = new NutcrackerEnemyAI { kickSFX = GameClip };
 
-        string log = Logged(centipede.Start);
+        string log = Logged(() => { centipede.Start(); nutcracker.Start(); });
 
         Assert.Same(GameClip, centipede.fallShriek);
+        Assert.Same(GameClip, nutcracker.kickSFX);
         Assert.Contains("Index 10 is out of range.", log);
+        Assert.Contains("Index 12 is out of range.", log);
     }
 
     [Fact]

@@ -78,6 +78,11 @@ namespace LeathalCompanySoundMod
             harmony.PatchAll(typeof(Patches.AirHornNoiseFarPatch));
             harmony.PatchAll(typeof(Patches.ShovelHitPatch));
             harmony.PatchAll(typeof(Patches.SnareFleaClosePatch));
+            harmony.PatchAll(typeof(Patches.StartOfRoundPatch));
+            harmony.PatchAll(typeof(Patches.SandWormAIPatch));
+            harmony.PatchAll(typeof(Patches.NutCrackerKickPatch));
+            harmony.PatchAll(typeof(Patches.ThumperMadPatch));
+            harmony.PatchAll(typeof(Patches.LittleGirlStarringPatch));
 
             // From here on, messages go to the plugin's own Logger and not to the source created
             // above.
