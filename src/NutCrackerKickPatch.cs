@@ -27,10 +27,10 @@ private static void OverrideAudio(NutcrackerEnemyAI __instance)
             Debug.Log($"Index {j}: {SoundFX[j].name}");
         }
 
-        // Check if the index 12 exists in the list
-        int index = 12;
-        // Index 12 relies on one clip per bundle in the order loaded in Awake.
-        if (index >= 12 && index < SoundFX.Count)
+        // Check if the index 11 exists in the list
+        int index = 11;
+        // Index 11 relies on one clip per bundle in the order loaded in Awake.
+        if (index >= 11 && index < SoundFX.Count)
         {
             // Runs after Start, so it overrides the kick clip the game set up there.
             __instance.kickSFX = SoundFX[index];

@@ -103,6 +103,9 @@ public class ModTests
         var sandWorm = new SandWormAI();
         sandWorm.Start();
         Assert.Equal("wormdeath", sandWorm.emergeFromGroundSFX.name);
+        var nutcracker = new NutcrackerEnemyAI();
+        nutcracker.Start();
+        Assert.Equal("nutcrackerkick", nutcracker.kickSFX.name);
         var crawler = new CrawlerAI();
         crawler.Start();
         Assert.Equal(new[] { "thumperclose" }, Names(crawler.longRoarSFX));
@@ -149,7 +152,7 @@ public class ModTests
         Assert.Same(GameClip, centipede.fallShriek);
         Assert.Same(GameClip, nutcracker.kickSFX);
         Assert.Contains("Index 10 is out of range.", log);
-        Assert.Contains("Index 12 is out of range.", log);
+        Assert.Contains("Index 11 is out of range.", log);
     }
 
     [Fact]

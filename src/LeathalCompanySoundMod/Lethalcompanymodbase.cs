@@ -89,7 +89,7 @@ namespace LeathalCompanySoundMod
             mls = Logger;
 
             // Bundles are appended in the order below. If each bundle holds one clip,
-            // coilheadclose is index 0, jackboxclose is 1 and nutcrackerkick is 12.
+            // coilheadclose is index 0, jackboxclose is 1 and nutcrackerkick is 11.
             SoundFX = new List<AudioClip>(0);
             
             string AssetPath43 = Instance.Info.Location;
