@@ -158,12 +158,15 @@ public class ModTests
     [Fact]
     public void EmptySoundArrayLeavesTheGamesClips()
     {
-        Load("lootbugclose");
+        Load("lootbugclose", "airhornclose");
         var hoarderBug = new HoarderBugAI { chitterSFX = new[] { GameClip } };
+        var noisemaker = new NoisemakerProp { noiseSFX = new[] { GameClip } };
 
-        string log = Logged(hoarderBug.Start);
+        string log = Logged(() => { hoarderBug.Start(); noisemaker.Start(); });
 
         Assert.Equal(new[] { GameClip }, hoarderBug.chitterSFX);
+        Assert.Equal(new[] { GameClip }, noisemaker.noiseSFX);
         Assert.Contains("SoundArray is null or empty. Check if the asset bundle was loaded successfully.", log);
+        Assert.Contains("SoundArray1 is null or empty. Check if the asset bundle was loaded successfully.", log);
     }
 }

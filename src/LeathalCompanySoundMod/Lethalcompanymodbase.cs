@@ -163,37 +163,37 @@ namespace LeathalCompanySoundMod
 
             LoadAssetBundleArray(AssetPath5 + "lootbugclose");
 
-            // These pre-sized arrays stay in place only if their bundle fails to load. A
-            // successful load replaces them.
-            SoundArray1 = new AudioClip[1];
+            // These empty arrays stay in place only if their bundle fails to load, so the patches
+            // keep the game's clips. A successful load replaces them.
+            SoundArray1 = new AudioClip[0];
 
             string AssetPath51 = Instance.Info.Location;
             AssetPath51 = AssetPath51.TrimEnd("LeathalCompanyTestMod.dll".ToCharArray());
 
             LoadAssetBundleArray1(AssetPath51 + "airhornclose");
             
-            SoundArray2 = new AudioClip[2];
+            SoundArray2 = new AudioClip[0];
 
             string AssetPath52 = Instance.Info.Location;
             AssetPath52 = AssetPath52.TrimEnd("LeathalCompanyTestMod.dll".ToCharArray());
 
             LoadAssetBundleArray2(AssetPath52 + "airhornfar");
             
-            SoundArray3 = new AudioClip[3];
+            SoundArray3 = new AudioClip[0];
 
             string AssetPath53 = Instance.Info.Location;
             AssetPath53 = AssetPath53.TrimEnd("LeathalCompanyTestMod.dll".ToCharArray());
 
             LoadAssetBundleArray3(AssetPath53 + "shovlehit");
             
-            SoundArray4 = new AudioClip[4];
+            SoundArray4 = new AudioClip[0];
 
             string AssetPath55 = Instance.Info.Location;
             AssetPath55 = AssetPath55.TrimEnd("LeathalCompanyTestMod.dll".ToCharArray());
 
             LoadAssetBundleArray4(AssetPath55 + "thumperclose");
             
-            SoundArray5 = new AudioClip[5];
+            SoundArray5 = new AudioClip[0];
 
             string AssetPath56 = Instance.Info.Location;
             AssetPath56 = AssetPath56.TrimEnd("LeathalCompanyTestMod.dll".ToCharArray());
@@ -203,7 +203,7 @@ namespace LeathalCompanySoundMod
             LoadAssetBundleArray5(AssetPath56 + "dora");
             LoadAssetBundleArray5(AssetPath56 + "elmo");
             
-            SoundArray6 = new AudioClip[6];
+            SoundArray6 = new AudioClip[0];
 
             string AssetPath57 = Instance.Info.Location;
             AssetPath57 = AssetPath57.TrimEnd("LeathalCompanyTestMod.dll".ToCharArray());
@@ -212,7 +212,7 @@ namespace LeathalCompanySoundMod
             LoadAssetBundleArray6(AssetPath57 + "night-time1");
             LoadAssetBundleArray6(AssetPath57 + "night-time2");
             
-            SoundArray7 = new AudioClip[7];
+            SoundArray7 = new AudioClip[0];
 
             string AssetPath59 = Instance.Info.Location;
             AssetPath59 = AssetPath59.TrimEnd("LeathalCompanyTestMod.dll".ToCharArray());
