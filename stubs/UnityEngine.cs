@@ -14,12 +14,7 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        public GameObject gameObject { get; private set; }
-
-        internal void Attach(GameObject owner)
-        {
-            gameObject = owner;
-        }
+        public GameObject gameObject { get; internal set; }
     }
 
     public class MonoBehaviour : Component
@@ -32,7 +27,7 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component, new()
         {
             T component = new T();
-            component.Attach(this);
+            component.gameObject = this;
             typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
             return component;
         }
