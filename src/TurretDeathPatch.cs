@@ -32,9 +32,9 @@ namespace LeathalCompanySoundMod.Patches
                 // Index 5 is the sixth SoundFX entry, turretdeath when each bundle holds one clip.
                 if (index >= 5 && index < SoundFX.Count)
                 {
-                    // Replaces the far firing sound. TurretFarShootingPatch separately sets
-                    // firingSFX on the same Start.
-                    __instance.firingFarSFX = SoundFX[index];
+                    // Replaces the close firing sound. TurretFarShootingPatch separately sets
+                    // firingFarSFX on the same Start.
+                    __instance.firingSFX = SoundFX[index];
                 }
                 else
                 {

@@ -33,8 +33,8 @@ namespace LeathalCompanySoundMod.Patches
                 // one clip.
                 if (index >= 6 && index < SoundFX.Count)
                 {
-                    // Overrides the close firing sound for every turret at spawn.
-                    __instance.firingSFX = SoundFX[index];
+                    // Overrides the far firing sound for every turret at spawn.
+                    __instance.firingFarSFX = SoundFX[index];
                 }
                 else
                 {

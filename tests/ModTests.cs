@@ -75,8 +75,8 @@ public class ModTests
         Assert.Equal("brakendeath", flowerman.crackNeckSFX.name);
         var turret = new Turret();
         turret.Start();
-        Assert.Equal("turretdeath", turret.firingFarSFX.name);
-        Assert.Equal("turretfarshooting", turret.firingSFX.name);
+        Assert.Equal("turretdeath", turret.firingSFX.name);
+        Assert.Equal("turretfarshooting", turret.firingFarSFX.name);
         var girl = new DressGirlAI();
         girl.Start();
         Assert.Equal("littlegirlclose", girl.breathingSFX.name);
