@@ -4,18 +4,18 @@ using UnityEngine;
 namespace LeathalCompanySoundMod.Patches;
 
 /// <summary>
-/// Runs after PlayAudio on every ElevatorAnimationEvents instance.
+/// Runs before PlayAudio on every ElevatorAnimationEvents instance.
 /// </summary>
 [HarmonyPatch(typeof(ElevatorAnimationEvents))]
 internal class DropShipPatch
 {
-    [HarmonyPostfix]
+    [HarmonyPrefix]
     [HarmonyPatch("PlayAudio")]
     private static void OverrideAudio(ElevatorAnimationEvents __instance)
     {
         
-        // Points the instance at the plugin's shared AudioSource. This takes effect on the next
-        // playback.
+        // Points the instance at the plugin's shared AudioSource, so this playback already uses
+        // it.
         __instance.audioToPlay = Lethalcompanymodbase.audiosource;
     }
 }
