@@ -226,11 +226,11 @@ namespace LeathalCompanySoundMod
         //Asset Bundle
         private void LoadAssetBundle(string path)
         {
-            AssetBundle narnia = AssetBundle.LoadFromFile(path);
-            if (narnia != null)
+            AssetBundle assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle != null)
             {
                 mls.LogInfo($"Asset bundle '{path}' loaded successfully");
-                SoundFX.AddRange(narnia.LoadAllAssets<AudioClip>());
+                SoundFX.AddRange(assetBundle.LoadAllAssets<AudioClip>());
             }
             else
             {
@@ -244,11 +244,11 @@ namespace LeathalCompanySoundMod
         /// </summary>
         private void LoadAssetBundleArray(string path)
         {
-            AssetBundle airhornclose = AssetBundle.LoadFromFile(path);
-            if (airhornclose != null)
+            AssetBundle assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle != null)
             {
                 mls.LogInfo($"Asset bundle '{path}' loaded successfully");
-                SoundArray = airhornclose.LoadAllAssets<AudioClip>().ToArray();
+                SoundArray = assetBundle.LoadAllAssets<AudioClip>().ToArray();
             }
             else
             {
@@ -258,11 +258,11 @@ namespace LeathalCompanySoundMod
 
         private void LoadAssetBundleArray1(string path)
         {
-            AssetBundle airhornclose = AssetBundle.LoadFromFile(path);
-            if (airhornclose != null)
+            AssetBundle assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle != null)
             {
                 mls.LogInfo($"Asset bundle '{path}' loaded successfully");
-                SoundArray1 = airhornclose.LoadAllAssets<AudioClip>().ToArray();
+                SoundArray1 = assetBundle.LoadAllAssets<AudioClip>().ToArray();
             }
             else
             {
@@ -272,11 +272,11 @@ namespace LeathalCompanySoundMod
 
         private void LoadAssetBundleArray2(string path)
         {
-            AssetBundle airhornclose = AssetBundle.LoadFromFile(path);
-            if (airhornclose != null)
+            AssetBundle assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle != null)
             {
                 mls.LogInfo($"Asset bundle '{path}' loaded successfully");
-                SoundArray2 = airhornclose.LoadAllAssets<AudioClip>().ToArray();
+                SoundArray2 = assetBundle.LoadAllAssets<AudioClip>().ToArray();
             }
             else
             {
@@ -286,11 +286,11 @@ namespace LeathalCompanySoundMod
         
         private void LoadAssetBundleArray3(string path)
         {
-            AssetBundle airhornclose = AssetBundle.LoadFromFile(path);
-            if (airhornclose != null)
+            AssetBundle assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle != null)
             {
                 mls.LogInfo($"Asset bundle '{path}' loaded successfully");
-                SoundArray3 = airhornclose.LoadAllAssets<AudioClip>().ToArray();
+                SoundArray3 = assetBundle.LoadAllAssets<AudioClip>().ToArray();
             }
             else
             {
@@ -300,11 +300,11 @@ namespace LeathalCompanySoundMod
         
         private void LoadAssetBundleArray4(string path)
         {
-            AssetBundle airhornclose = AssetBundle.LoadFromFile(path);
-            if (airhornclose != null)
+            AssetBundle assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle != null)
             {
                 mls.LogInfo($"Asset bundle '{path}' loaded successfully");
-                SoundArray4 = airhornclose.LoadAllAssets<AudioClip>().ToArray();
+                SoundArray4 = assetBundle.LoadAllAssets<AudioClip>().ToArray();
             }
             else
             {
@@ -314,11 +314,11 @@ namespace LeathalCompanySoundMod
         
         private void LoadAssetBundleArray5(string path)
         {
-            AssetBundle airhornclose = AssetBundle.LoadFromFile(path);
-            if (airhornclose != null)
+            AssetBundle assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle != null)
             {
                 mls.LogInfo($"Asset bundle '{path}' loaded successfully");
-                SoundArray5 = airhornclose.LoadAllAssets<AudioClip>().ToArray();
+                SoundArray5 = assetBundle.LoadAllAssets<AudioClip>().ToArray();
             }
             else
             {
@@ -328,11 +328,11 @@ namespace LeathalCompanySoundMod
         
         private void LoadAssetBundleArray6(string path)
         {
-            AssetBundle airhornclose = AssetBundle.LoadFromFile(path);
-            if (airhornclose != null)
+            AssetBundle assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle != null)
             {
                 mls.LogInfo($"Asset bundle '{path}' loaded successfully");
-                SoundArray6 = airhornclose.LoadAllAssets<AudioClip>().ToArray();
+                SoundArray6 = assetBundle.LoadAllAssets<AudioClip>().ToArray();
             }
             else
             {
@@ -342,11 +342,11 @@ namespace LeathalCompanySoundMod
 
         private void LoadAssetBundleArray7(string path)
         {
-            AssetBundle airhornclose = AssetBundle.LoadFromFile(path);
-            if (airhornclose != null)
+            AssetBundle assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle != null)
             {
                 mls.LogInfo($"Asset bundle '{path}' loaded successfully");
-                SoundArray7 = airhornclose.LoadAllAssets<AudioClip>().ToArray();
+                SoundArray7 = assetBundle.LoadAllAssets<AudioClip>().ToArray();
             }
             else
             {
@@ -357,11 +357,11 @@ namespace LeathalCompanySoundMod
         //AudioSource
         public void LoadAssetBundleSource(string path)
         {
-            AssetBundle lamp = AssetBundle.LoadFromFile(path);
-            if (lamp != null)
+            AssetBundle assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle != null)
             {
                 mls.LogInfo($"Asset bundle '{path}' loaded successfully");
-                AudioClip[] clips = lamp.LoadAllAssets<AudioClip>();
+                AudioClip[] clips = assetBundle.LoadAllAssets<AudioClip>();
                 if (clips.Length > 0)
                 {
                     audiosource.clip = clips[0];
@@ -373,7 +373,7 @@ namespace LeathalCompanySoundMod
                 }
                 // Passing false unloads the bundle file but keeps the assets already loaded from
                 // it, so the assigned clip stays usable.
-                lamp.Unload(false);
+                assetBundle.Unload(false);
             }
             else
             {
