@@ -146,9 +146,8 @@ namespace LeathalCompanySoundMod
             AssetPath74 = AssetPath74.TrimEnd("LeathalCompanyTestMod.dll".ToCharArray());
             LoadAssetBundle(AssetPath74 + "nutcrackerdance");
 
-            // The component added to this plugin's GameObject is the one kept. It must exist
-            // before LoadAssetBundleSource sets its clip.
-            audiosource = new AudioSource();
+            // The shared source is added to this plugin's GameObject. It must exist before
+            // LoadAssetBundleSource sets its clip.
             audiosource = gameObject.AddComponent<AudioSource>();
 
             string AssetPath82 = Instance.Info.Location;
